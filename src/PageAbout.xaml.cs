@@ -18,6 +18,7 @@ namespace h3assist
         public PageAbout()
         {
             InitializeComponent();
+            SetRitoImage();
         }
 
         Random rnd = new Random(DateTime.Now.Millisecond);

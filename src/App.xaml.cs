@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace h3assist
+{
+    public partial class App : Application
+    {
+    }
+}
