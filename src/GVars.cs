@@ -40,7 +40,7 @@ namespace h3assist
         public static int[] TownStartingId_Dwellings = { 0, 7, 14, 21, 28, 35, 42, 49, 56, 64, 71, 79 };
 
         // Chance in percent of each spell (second index) in the mage guild of each town (first).
-        public static int[,] Probs = new int[11, 70];
+        public static int[,] Probs = new int[11, SpellsCount];
 
         // Skill ids in the order of the Russian skill names.
         public static int[] RusSkillSort = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24, 25, 26, 27 };

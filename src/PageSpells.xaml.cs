@@ -110,8 +110,10 @@ namespace h3assist
             else
                 Orb_check.Visibility = Visibility.Hidden;
 
-            // Each assignment raises TextChanged, which stores the parsed value in GVars.Magic and
-            // rebuilds the grid. SetAllSpells below then rebuilds it once more.
+            // Both boxes start at "1" (XAML), so the grid built by the first assignment can parse
+            // the other box. Each assignment that changes the text raises TextChanged, which
+            // stores the parsed value in GVars.Magic and rebuilds the grid. SetAllSpells below
+            // then rebuilds it once more.
             Input_Spec_Level.Text = GVars.Magic.SorceryLevel.ToString();
             Input_Sp.Text = GVars.Magic.SpellPower.ToString();
 
