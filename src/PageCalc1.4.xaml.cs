@@ -606,10 +606,11 @@ namespace h3assist
                     pop_Creature_Btn_51.IsEnabled = false;
                     pop_Creature_Btn_52.IsEnabled = false;
 
-                    // Conflux fills ids 126–139 into the same 14 slots used by the towns above.
+                    // Conflux fills ids 126–140 into 15 slots, 132 into pop_Creature_41, the
+                    // order GetSelectedId reads back.
                     FirstTownCreatureId = 126;
                     Slots = new Image[] { pop_Creature_11, pop_Creature_12, pop_Creature_13, pop_Creature_14,
-                                          pop_Creature_21, pop_Creature_22, pop_Creature_23, pop_Creature_24,
+                                          pop_Creature_21, pop_Creature_22, pop_Creature_41, pop_Creature_23, pop_Creature_24,
                                           pop_Creature_31, pop_Creature_32, pop_Creature_33, pop_Creature_34,
                                           pop_Creature_42, pop_Creature_43 };
                     break;
