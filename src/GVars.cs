@@ -59,11 +59,14 @@ namespace h3assist
             public static int xCurrentLevel = 1;
             public static int mk_Owned = 1;
             public static int mk_UpperSelection = 0;
-            // 0 Vampire, 1 Vampire (undead), 2 Swordsman, 3 Nightmare, 4 Requiem, 5 Beholder,
-            // 6 Maggot, 7 Cyclops King.
-            public static int[] mk_Rates = { 20, 20, 10, 5, 5, 10, 20, 5 };
-            // Rate by towns owned (1 to 9).
-            public static double[] mk_RateSource25 = { 25, 17, 13, 10, 8, 7, 6, 5, 4 };
+            // Rates at one market, named in Mk_Calc_results 0 Vampire, 1 Vampire (undead),
+            // 2 Swordsman, 3 Nightmare, 4 Requiem, 5 Beholder, 6 Maggot, 7 Cyclops King: gold for
+            // one common (0) or rare (1) resource, common sold for gold (2, unread: mode 3 reads
+            // mk_RateSource25), common for one common (3) or rare (4), gold for one rare sold
+            // (5, "50% rule"), rare for one common (6) or rare (7).
+            public static int[] mk_Rates = { 2500, 5000, 25, 10, 20, 50, 5, 10 };
+            // Gold for one common resource sold, by markets owned (1 to 9): "25% rule".
+            public static double[] mk_RateSource25 = { 25, 37, 50, 62, 75, 87, 100, 112, 125 };
         }
 
         public static class Guardian
