@@ -34,7 +34,7 @@ namespace h3assist
         public static SolidColorBrush Gray70 = new SolidColorBrush(Color.FromRgb(179, 179, 179));
 
         // First creature id of each town (town id 0 to 11); a town's creatures are contiguous.
-        public static int[] TownStartingId = { 0, 14, 28, 42, 56, 70, 84, 98, 112, 126, 140, 157 };
+        public static int[] TownStartingId = { 0, 14, 28, 42, 56, 70, 84, 98, 112, 126, 141, 157 };
         // First dwelling id of each town: seven each, eight for towns 8 and 10, two blocks of
         // eight for town 11.
         public static int[] TownStartingId_Dwellings = { 0, 7, 14, 21, 28, 35, 42, 49, 56, 64, 71, 79 };
@@ -49,7 +49,9 @@ namespace h3assist
         {
             public static bool[] mVisible = { true, true, true, true, true, true, true, true, true };
             public static int[] mInput = new int[18];
-            public static int[] mCost = new int[18];
+            // Movement points per step, straight and diagonal, for each block: offroad normal,
+            // rough, sand or snow, swamp; roads dirt, gravel, cobblestone; flying.
+            public static int[] mCost = { 100, 141, 125, 176, 150, 212, 175, 247, 75, 106, 65, 91, 50, 70, 100, 141, 100, 141 };
             public static int mHero = 0;
             public static int[] dInput = new int[3];
             public static int Creature_Id = -1;
@@ -81,7 +83,7 @@ namespace h3assist
             // 0 weak, 1 average, 2 strong.
             public static int GuardStrength = 1;
             public static int FilterTown = 0;
-            public static int[] CreaturesInTown = { 14, 14, 14, 14, 14, 14, 14, 14, 14, 14, 16, 18 };
+            public static int[] CreaturesInTown = { 14, 14, 14, 14, 14, 14, 14, 14, 14, 15, 16, 18 };
             public static int Creature_Id = -1;
             public static int Creature_RangeSelection = 3;
             public static int Creature_RangeMin = 20;
