@@ -22,14 +22,14 @@ namespace h3assist
         public static int WindowScale = 100;
 
         // Objects followed by dwellings: the part of FullGoodiesList before the artifacts.
-        public static int GoodiesCount = 135;
+        public static int GoodiesCount = 236;
         public static int DwellingsCount = 95;
         public static int ArtifactsCount = 20;
         public static int TownsCount = 12;
         public static int SpellsCount = 70;
         // Four magic levels for each of the four schools.
         public static int SpellLevelsCount = 16;
-        public static int HeroClassesCount = 24;
+        public static int HeroClassesCount = 22;
 
         public static SolidColorBrush Gray70 = new SolidColorBrush(Color.FromRgb(179, 179, 179));
 
