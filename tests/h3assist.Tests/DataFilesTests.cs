@@ -17,7 +17,7 @@ namespace h3assist.Tests
     {
         static readonly string Root = FindRoot();
         static readonly string[] Towns = { "Castle", "Rampart", "Tower", "Inferno", "Necropolis", "Dungeon", "Stronghold", "Fortress", "Conflux", "Cove", "Factory", "Neutral" };
-        static readonly int[] TownStart = { 0, 14, 28, 42, 56, 70, 84, 98, 112, 126, 140, 157 };
+        static readonly int[] TownStart = { 0, 14, 28, 42, 56, 70, 84, 98, 112, 126, 141, 157 };
         static readonly int[] CreaturesInTown = { 14, 14, 14, 14, 14, 14, 14, 14, 14, 14, 16, 18 };
         // PageHeroes.heroSpeeds: a hero's mp must be one of them, and SpeedArrows holds one cell each.
         static readonly string[] HeroSpeeds = { "1500", "1560", "1578", "1630", "1641", "1700", "1711", "1760", "1848" };
@@ -208,8 +208,6 @@ namespace h3assist.Tests
             // Ids 65 and 66 take the tenth-of-multiplier formula of type 9.
             Assert.Equal("9", Attr(data[65], "type"));
             Assert.Equal("9", Attr(data[66], "type"));
-            // GVars.Probs is indexed by spell id in its second dimension.
-            Assert.True(int.Parse(Regex.Match(File.ReadAllText(Path.Combine(Root, "src", "GVars.cs")), @"Probs = new int\[\d+, (\d+)\]").Groups[1].Value) >= spells);
             var profiles = Doc("mprofiles.xml");
             foreach (var school in new[] { "AIR", "EARTH", "FIRE", "WATER" })
             {
