@@ -5,7 +5,6 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Threading;
 
-using h3assist.Properties;
 
 namespace h3assist
 {

@@ -1,0 +1,45 @@
+namespace h3assist
+{
+    // Luck and morale button frames: indices into GLists.MainImageList (LoadMainImages).
+    enum ImageMainEnum
+    {
+        Bad = 45,
+        Neutral = 46,
+        Good = 47
+    }
+
+    // Skill numbers of GetSkillModifier, read for the attacking side.
+    enum H3_Heroskills
+    {
+        Attack = 0,
+        Archery = 2,
+        Armorer = 4
+    }
+
+    // Side argument of GetSpellBonus: 2 reads the right hero's school levels.
+    enum H3_SpellTypeLevel
+    {
+        FixHealth = 2
+    }
+
+    // Spell numbers of GetSpellBonus.
+    enum H3_Abilities
+    {
+        Shield = 10,
+        AirShield = 11
+    }
+
+    // Creature ids with an immunity-based damage bonus.
+    enum H3_sims_Creatures
+    {
+        Sprite = 122,
+        FairyDragon = 123
+    }
+
+    // Side numbers of HandleBmpCount.
+    enum H3_Sides
+    {
+        Left = 0,
+        Right = 1
+    }
+}
