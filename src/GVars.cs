@@ -146,12 +146,14 @@ namespace h3assist
             public static int RightMorale = 3;
             // Per-mille chance of each luck or morale level.
             public static int[] LuckChance = { 125, 83, 42, 0, 42, 83, 125 };
-            public static int HighRoll_Th = 90;
+            // Rolls above this count as high rolls: 90 to 100, the top colour band of the sim log.
+            public static int HighRoll_Th = 89;
 
             public static int Left_Count = 0;
             public static int Right_Count = 0;
-            public static int Stored_Left_Count = 0;
-            public static int Stored_Right_Count = 0;
+            // The last accepted counts of slots 7 and 8, kept equal to Surrender.dsInput[7] and [8].
+            public static int Stored_Left_Count = 1;
+            public static int Stored_Right_Count = 1;
             public static int Left_LevelInput = 1;
             public static int Right_LevelInput = 1;
             public static int Left_AttackInput = 0;
@@ -291,7 +293,8 @@ namespace h3assist
             public static int Sender_Slot = 0;
             public static int TownInPopup = 0;
             public static int[] CreatureSlotId = { -1, -1, -1, -1, -1, -1, -1, -1, -1 };
-            public static int[] dsInput = new int[9];
+            // Stack counts of slots 0 to 8; a count is at least 1.
+            public static int[] dsInput = { 1, 1, 1, 1, 1, 1, 1, 1, 1 };
         }
 
         public static class Heroes
