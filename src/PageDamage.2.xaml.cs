@@ -130,6 +130,15 @@ namespace h3assist
             dsLeft_UpperInput.Text = GVars.Surrender.dsInput[7].ToString();
             dsRight_UpperInput.Text = GVars.Surrender.dsInput[8].ToString();
 
+            // Restored before the slots, because CalcArmy reads the left attack and defense boxes.
+            dsLeft_LevelInput.Text = GVars.Damage.Left_LevelInput.ToString();
+            dsLeft_AtkInput.Text = GVars.Damage.Left_AttackInput.ToString();
+            dsLeft_DefInput.Text = GVars.Damage.Left_DefenseInput.ToString();
+
+            dsRight_LevelInput.Text = GVars.Damage.Right_LevelInput.ToString();
+            dsRight_AtkInput.Text = GVars.Damage.Right_AttackInput.ToString();
+            dsRight_DefInput.Text = GVars.Damage.Right_DefenseInput.ToString();
+
             // Slots 0–8 are walked in order, and the slot index is handed over through
             // GVars.Surrender.Sender_Slot rather than as an argument. It must therefore be set
             // before each Popup_ReturnSelection call. Slots holding -1 are empty and are skipped.
@@ -167,14 +176,6 @@ namespace h3assist
             dsRight_UpperImage_Count.Visibility = Visibility.Hidden;
             dsLeft_UpperImage_Rip_sm.Visibility = Visibility.Hidden;
             dsRight_UpperImage_Rip_sm.Visibility = Visibility.Hidden;
-
-            dsLeft_LevelInput.Text = GVars.Damage.Left_LevelInput.ToString();
-            dsLeft_AtkInput.Text = GVars.Damage.Left_AttackInput.ToString();
-            dsLeft_DefInput.Text = GVars.Damage.Left_DefenseInput.ToString();
-
-            dsRight_LevelInput.Text = GVars.Damage.Right_LevelInput.ToString();
-            dsRight_AtkInput.Text = GVars.Damage.Right_AttackInput.ToString();
-            dsRight_DefInput.Text = GVars.Damage.Right_DefenseInput.ToString();
 
             // A skill level maps to the grid row level + 1; for example, Left_OffLevel 2 puts the
             // marker in row 3.
