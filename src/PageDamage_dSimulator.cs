@@ -592,7 +592,9 @@ namespace h3assist
 
             if (Mode == 0)
             {
-                SimRollUpdate(0, (int)GVars.Damage.log_DamageRoll);
+                // A wait leaves the previous strike's roll in log_DamageRoll; it is not counted again.
+                if (GVars.Damage.log_Morale != -1)
+                    SimRollUpdate(0, (int)GVars.Damage.log_DamageRoll);
 
                 if (GVars.Damage.log_Morale == -1)
                     GVars.Damage.Left_BadMorale++;
@@ -742,7 +744,9 @@ namespace h3assist
 
             if (Mode == 0)
             {
-                SimRollUpdate(1, (int)GVars.Damage.log_DamageRoll);
+                // A wait leaves the previous strike's roll in log_DamageRoll; it is not counted again.
+                if (GVars.Damage.log_Morale != -1)
+                    SimRollUpdate(1, (int)GVars.Damage.log_DamageRoll);
 
                 if (GVars.Damage.log_Morale == -1)
                     GVars.Damage.Right_BadMorale++;
@@ -981,7 +985,8 @@ namespace h3assist
 
         /// <summary>
         /// Only kills and damage are zeroed here. Wins, high rolls, morale and luck counters keep
-        /// adding onto the values they already hold.
+        /// adding onto the values they already hold. Luck is not read from the log, because
+        /// CalcSimAttackDamage has already counted it for every strike.
         /// </summary>
         private void CalcAfterBattleStats(int BattleId)
         {
@@ -1032,11 +1037,6 @@ namespace h3assist
                             GVars.Damage.Left_GoodMorale++;
                         else if (GLists.BattleLog[i].Morale < 0)
                             GVars.Damage.Left_BadMorale++;
-
-                        if (GLists.BattleLog[i].Luck > 0)
-                            GVars.Damage.Left_GoodLuck++;
-                        else if (GLists.BattleLog[i].Luck < 0)
-                            GVars.Damage.Left_BadLuck++;
                     }
                     else
                     {
@@ -1056,11 +1056,6 @@ namespace h3assist
                             GVars.Damage.Right_GoodMorale++;
                         else if (GLists.BattleLog[i].Morale < 0)
                             GVars.Damage.Right_BadMorale++;
-
-                        if (GLists.BattleLog[i].Luck > 0)
-                            GVars.Damage.Right_GoodLuck++;
-                        else if (GLists.BattleLog[i].Luck < 0)
-                            GVars.Damage.Right_BadLuck++;
                     }
                 }
             }
@@ -1100,11 +1095,6 @@ namespace h3assist
                         GVars.Damage.Left_GoodMorale++;
                     else if (GLists.BattleLog[i].Morale < 0)
                         GVars.Damage.Left_BadMorale++;
-
-                    if (GLists.BattleLog[i].Luck > 0)
-                        GVars.Damage.Left_GoodLuck++;
-                    else if (GLists.BattleLog[i].Luck < 0)
-                        GVars.Damage.Left_BadLuck++;
                 }
                 else
                 {
@@ -1123,11 +1113,6 @@ namespace h3assist
                         GVars.Damage.Right_GoodMorale++;
                     else if (GLists.BattleLog[i].Morale < 0)
                         GVars.Damage.Right_BadMorale++;
-
-                    if (GLists.BattleLog[i].Luck > 0)
-                        GVars.Damage.Right_GoodLuck++;
-                    else if(GLists.BattleLog[i].Luck < 0)
-                        GVars.Damage.Right_BadLuck++;
                 }
             }
 
