@@ -8,7 +8,8 @@ namespace h3assist
         Good = 47
     }
 
-    // Skill numbers of GetSkillModifier, read for the attacking side.
+    // Skill numbers of GetSkillModifier, called with the attacker's side: Attack and Archery
+    // read the attacker's hero, Armorer the defender's.
     enum H3_Heroskills
     {
         Attack = 0,
@@ -29,7 +30,8 @@ namespace h3assist
         AirShield = 11
     }
 
-    // Creature ids with an immunity-based damage bonus.
+    // Attacker ids whose damage goes by the defender's MIND_IMMUNE (Sprite) or MAGIC_IMMUNE
+    // (FairyDragon) entry.
     enum H3_sims_Creatures
     {
         Sprite = 122,
