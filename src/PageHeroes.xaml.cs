@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using static h3assist.Site;
 
 namespace h3assist
 {
