@@ -480,6 +480,8 @@ namespace h3assist
             GLists.MainImageList.Add(GetImage("images/window/main/damage/icons/negmorale.png")); //54
             GLists.MainImageList.Add(GetImage("images/window/main/icons/ranks/rito.png")); //55
             GLists.MainImageList.Add(GetImage("images/window/main/icons/ranks/018.png")); //56
+            GLists.MainImageList.Add(GetImage("images/window/main/pedestal_upgraded_l.png")); //57
+            GLists.MainImageList.Add(GetImage("images/window/main/pedestal_upgraded_neutral_l.png")); //58
         }
         /// <summary>
         /// Cuts bmpnums.png into ten 10×11 cells side by side. Cell i starts at x = i×10; for

@@ -55,7 +55,7 @@ namespace h3assist
         void SetLanguage()
         {
             // 2024.06.23 replaced with resource content presenters
-            switch (GVars.GameLanguage)
+            switch ((LanguageId)GVars.GameLanguage)
             {
                 case LanguageId.English:
                     // One template instance is shared by all cards; WPF builds separate visuals
