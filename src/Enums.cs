@@ -12,10 +12,11 @@ namespace h3assist
         Pedestal_Upgraded_Neutral_L = 58
     }
 
-    // Values of GVars.ActiveTown.
+    // Values of GVars.ActiveTown. Neutral is the town whose roster holds 15 creatures
+    // (TownStartingId[9], 126 to 140), which PageTowns lays out with the extra slot 33.
     enum TownId
     {
-        Neutral = 12
+        Neutral = 10
     }
 
     // Values of GVars.GameLanguage.

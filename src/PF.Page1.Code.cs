@@ -401,9 +401,9 @@ namespace h3assist
 
         private void LoadPopupData(int CreatureId)
         {
-            // The slot number 0 to 15 is added to TownStart, as in SetCardData, so the popup reads
-            // entries 140 to 155 of CrData and Lang.Creature. For example, slot 4 reads entry 144.
-            int creature = CreatureId + TownStart;
+            // The slot number 0 to 15 is added to a fixed 141, so the popup reads entries 141 to
+            // 156 of CrData and Lang.Creature. For example, slot 4 reads entry 145.
+            int creature = CreatureId + 141;
 
             // Each step of Special_count grows the popup by 41 px. That is the spacing of the
             // Special rows in the XAML, whose tops are 226, 267, 308 and 349. Dwelling stays 51 px
