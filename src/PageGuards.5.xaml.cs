@@ -1,4 +1,3 @@
-using h3assist.Properties;
 using System;
 using System.Windows;
 using System.Windows.Controls;
