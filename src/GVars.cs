@@ -93,8 +93,9 @@ namespace h3assist
             public static int[] Stack_QtyMin = { 1, 5, 10, 20, 50, 100, 250, 500, 1000 };
             public static int[] Stack_QtyMax = { 4, 9, 19, 49, 99, 249, 499, 999, 9999 };
             public static string[] Eligibility_Range = { "", "", "" };
-            public static int[] GoodieSlotId = { -1, -1, -1, -1, -1, -1, -1, -1, -1, -1 };
-            public static int[] GoodieSlotValue = { -1, -1, -1, -1, -1, -1, -1, -1, -1, -1 };
+            // -2 marks an empty slot, as RemoveGoodie leaves it; -1 is a custom value's id.
+            public static int[] GoodieSlotId = { -2, -2, -2, -2, -2, -2, -2, -2, -2, -2 };
+            public static int[] GoodieSlotValue = { -2, -2, -2, -2, -2, -2, -2, -2, -2, -2 };
             public static int GoodieSum = 0;
             public static int Goodie_SenderSlot = 0;
             public static int Sender_Slot = 0;

@@ -231,7 +231,7 @@ namespace h3assist
             this.Grid_RangeButton5.Visibility = Visibility.Visible;
             this.Grid_RangeButton6.Visibility = Visibility.Visible;
 
-            this.ds_Popup.Visibility = Visibility.Collapsed;
+            this.ds_Popup.Visibility = Visibility.Hidden;
 
             // Runs last, once GVars.Guardian already holds the new id and range.
             this.CalcGuardians();
