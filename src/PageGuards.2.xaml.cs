@@ -232,7 +232,8 @@ namespace h3assist
                 int totalItems = 0;
                 int startId;
                 // Handled before the three-character minimum, so the dwellings keyword works at
-                // any length. Dwellings are consecutive goodie ids from the town's starting id.
+                // any length. Dwellings are consecutive goodie ids from the town's starting id,
+                // counted after the GoodiesList entries.
                 // Town 11 has two blocks of 8, and Neutral_dw_toggle 1 picks the first; otherwise
                 // the list starts 8 further on. Towns 8 and 10 list 8 dwellings and the rest list
                 // 7.
@@ -243,7 +244,7 @@ namespace h3assist
                     else { startId = GVars.TownStartingId_Dwellings[GVars.Guardian.Zone_NativeTownId] + 8; }
                 }
                 else { if (GVars.Guardian.Zone_NativeTownId == 8 || GVars.Guardian.Zone_NativeTownId == 10) { totalItems = 8; } else { totalItems = 7; } ; startId = GVars.TownStartingId_Dwellings[GVars.Guardian.Zone_NativeTownId]; }
-                for (int i = startId; i < startId + totalItems; i++) { AddToResultList(i, 0); }
+                for (int i = startId; i < startId + totalItems; i++) { AddToResultList(GLists.GoodiesList.Count + i, 0); }
                 UpdateSearchResults();
                 return;
             }

@@ -302,14 +302,14 @@ public partial class PageGuards : Page {
             for (int Row = 0; Row < TotalRows; Row++)
                 CollapseCheckQuest(Row);
             // The trims run after the loop so they win over any Visible set for those rows, even
-            // with Collapse off. For example, TotalRows 32 first runs the loop and then hides
-            // Cr_15 to Cr_18. At 35 or more, no row is trimmed.
-            if (TotalRows < 33)
-                CollapseCheckQuest(123); // range for 33-18 = 15 cr
-            else if (TotalRows < 34)
-                CollapseCheckQuest(124); // range for 34-18 = 16 cr
-            else if (TotalRows < 35)
-                CollapseCheckQuest(125); // range for 35-18 = 17 cr
+            // with Collapse off. For example, TotalRows 22 first runs the loop and then hides
+            // Cr_15 to Cr_18. At 25 or more, no row is trimmed.
+            if (TotalRows < 23)
+                CollapseCheckQuest(123); // range for 23-8 = 15 cr
+            else if (TotalRows < 24)
+                CollapseCheckQuest(124); // range for 24-8 = 16 cr
+            else if (TotalRows < 25)
+                CollapseCheckQuest(125); // range for 25-8 = 17 cr
         }
 
         /// <summary>
