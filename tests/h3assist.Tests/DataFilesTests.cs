@@ -18,7 +18,7 @@ namespace h3assist.Tests
         static readonly string Root = FindRoot();
         static readonly string[] Towns = { "Castle", "Rampart", "Tower", "Inferno", "Necropolis", "Dungeon", "Stronghold", "Fortress", "Conflux", "Cove", "Factory", "Neutral" };
         static readonly int[] TownStart = { 0, 14, 28, 42, 56, 70, 84, 98, 112, 126, 141, 157 };
-        static readonly int[] CreaturesInTown = { 14, 14, 14, 14, 14, 14, 14, 14, 14, 14, 16, 18 };
+        static readonly int[] CreaturesInTown = { 14, 14, 14, 14, 14, 14, 14, 14, 14, 15, 16, 18 };
         // PageHeroes.heroSpeeds: a hero's mp must be one of them, and SpeedArrows holds one cell each.
         static readonly string[] HeroSpeeds = { "1500", "1560", "1578", "1630", "1641", "1700", "1711", "1760", "1848" };
 
