@@ -43,7 +43,7 @@ namespace h3assist
         public static int[,] Probs = new int[11, SpellsCount];
 
         // Skill ids in the order of the Russian skill names.
-        public static int[] RusSkillSort = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24, 25, 26, 27 };
+        public static int[] RusSkillSort = { 0, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 1, 19, 20, 21, 22, 23, 24, 25, 26, 27, 2, 3, 4, 5, 6, 7, 8 };
 
         public static class Calc
         {

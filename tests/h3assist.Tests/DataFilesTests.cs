@@ -254,6 +254,10 @@ namespace h3assist.Tests
                 Assert.InRange(Num(Attr(e, "spell")), -1, GVarsCount("SpellsCount") - 1);
                 Assert.Contains(Attr(e, "mp"), HeroSpeeds);
             }
+            // Sort 2 in Russian lists the skills in GVars.RusSkillSort: ids in the alphabetical order of the Russian short names.
+            var ru = All(Doc("labels_rus.xml"), "HSKILLS", "SKILL").Select(e => Attr(e, "name")).ToList();
+            var sort = Regex.Match(File.ReadAllText(Path.Combine(Root, "src", "GVars.cs")), @"RusSkillSort = \{([^}]*)\}").Groups[1].Value.Split(',').Select(int.Parse);
+            Assert.Equal(Enumerable.Range(0, ru.Count).OrderBy(i => ru[i], StringComparer.Create(System.Globalization.CultureInfo.GetCultureInfo("ru-RU"), false)), sort);
         }
 
         [Fact]
