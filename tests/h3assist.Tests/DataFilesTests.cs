@@ -240,6 +240,8 @@ namespace h3assist.Tests
                 var skills = c.Descendants("SKILLS").Descendants("SKILL").ToList();
                 Assert.Equal(28, skills.Count);
                 foreach (var s in skills) { Num(Attr(s, "chance")); Num(Attr(s, "water")); }
+                // Hundredths of a percent: LoadHeroClasses divides by 100 and FillSkillList shows 0 to 2 decimals; each map type's 28 make 100%.
+                Assert.All(new[] { "chance", "water" }, a => Assert.Equal(10000, skills.Sum(s => Num(Attr(s, a)))));
             }
             var gen = All(h, "GEN_SKILLS", "SKILL");
             Assert.True(gen.Count >= 28 && All(en, "HSKILLS", "SKILL").Count >= 28);
