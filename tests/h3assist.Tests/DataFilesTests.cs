@@ -240,6 +240,8 @@ namespace h3assist.Tests
                 var skills = c.Descendants("SKILLS").Descendants("SKILL").ToList();
                 Assert.Equal(28, skills.Count);
                 foreach (var s in skills) { Num(Attr(s, "chance")); Num(Attr(s, "water")); }
+                // Hundredths of a percent: LoadHeroClasses divides by 100 and FillSkillList shows 0 to 2 decimals; each map type's 28 make 100%.
+                Assert.All(new[] { "chance", "water" }, a => Assert.Equal(10000, skills.Sum(s => Num(Attr(s, a)))));
             }
             var gen = All(h, "GEN_SKILLS", "SKILL");
             Assert.True(gen.Count >= 28 && All(en, "HSKILLS", "SKILL").Count >= 28);
@@ -254,6 +256,10 @@ namespace h3assist.Tests
                 Assert.InRange(Num(Attr(e, "spell")), -1, GVarsCount("SpellsCount") - 1);
                 Assert.Contains(Attr(e, "mp"), HeroSpeeds);
             }
+            // Sort 2 in Russian lists the skills in GVars.RusSkillSort: ids in the alphabetical order of the Russian short names.
+            var ru = All(Doc("labels_rus.xml"), "HSKILLS", "SKILL").Select(e => Attr(e, "name")).ToList();
+            var sort = Regex.Match(File.ReadAllText(Path.Combine(Root, "src", "GVars.cs")), @"RusSkillSort = \{([^}]*)\}").Groups[1].Value.Split(',').Select(int.Parse);
+            Assert.Equal(Enumerable.Range(0, ru.Count).OrderBy(i => ru[i], StringComparer.Create(System.Globalization.CultureInfo.GetCultureInfo("ru-RU"), false)), sort);
         }
 
         [Fact]
