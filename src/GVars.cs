@@ -78,7 +78,7 @@ namespace h3assist
             public static bool Collapse = false;
             public static int[] FixedValue = new int[8];
             public static int Zone_NativeTownId = 0;
-            public static double Zone_NativeTowns = 0;
+            public static double Zone_NativeTowns = 1;
             public static double Zone_TotalTowns = 1;
             // 0 weak, 1 average, 2 strong.
             public static int GuardStrength = 1;

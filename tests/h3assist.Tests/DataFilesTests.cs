@@ -286,7 +286,8 @@ namespace h3assist.Tests
             for (int i = 1; i <= 9; i++) { Bool(Attr(At("CALC1", "MOVEMENT"), $"block{i:00}")); }
             for (int i = 1; i <= 8; i++) { Num(Attr(At("GUARDIAN", "FIXED"), $"button{i:00}")); }
             Bool(Attr(At("GUARDIAN", "FORMAT"), "K")); Bool(Attr(At("GUARDIAN", "FORMAT"), "collapse"));
-            Num(Attr(At("GUARDIAN", "DEFAULT"), "native"));
+            // CalcNativeZones keeps the native count at 1 or more; CalcTotalZones only lowers the total to it.
+            Assert.InRange(Num(Attr(At("GUARDIAN", "DEFAULT"), "native")), 1, Num(Attr(At("GUARDIAN", "DEFAULT"), "total")));
             // MakeDwellingValuesList divides by the total.
             Assert.NotEqual(0, Num(Attr(At("GUARDIAN", "DEFAULT"), "total")));
             Assert.InRange(Num(Attr(At("GUARDIAN", "DEFAULT"), "strength")), 0, 2);
