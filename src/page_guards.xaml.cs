@@ -609,11 +609,12 @@ namespace h3assist
             }
             else
             {
-                // Without collapsing, the four fixed sections always show their headers.
+                // Without collapsing, every section shows its header, the creature one included.
                 g_Pandora_Grid_Exp_00.Visibility = Visibility.Visible;
                 g_Pandora_Grid_Gold_00.Visibility = Visibility.Visible;
                 g_Pandora_Grid_Sp_00.Visibility = Visibility.Visible;
                 g_Pandora_Grid_AllSp_00.Visibility = Visibility.Visible;
+                g_Pandora_Grid_Cr_00.Visibility = Visibility.Visible;
             }
         }
 
