@@ -237,6 +237,7 @@ public partial class PageGuards : Page {
                 g_Quest_Grid_Exp_00.Visibility = Visibility.Visible;
                 // gold
                 g_Quest_Grid_Gold_00.Visibility = Visibility.Visible;
+                g_Quest_Grid_Cr_00.Visibility = Visibility.Visible;
             }
         }
 
