@@ -584,12 +584,11 @@ namespace h3assist
                     g_Pandora_Grid_AllSp_00.Visibility = Visibility.Collapsed;
                 }
 
-                // Creature rows run from index 18 to the end of the list, whose length depends on
-                // the town. They are therefore scanned in a loop, and the scan stops at the first
-                // active row.
+                // Creature rows run from index 18 for the native town's creature count; rows past
+                // it keep flags from an earlier town. The scan stops at the first active row.
                 var ActiveFlag = false;
 
-                for (var Row = 18; Row < GLists.WPanList.Count; Row++)
+                for (var Row = 18; Row < GVars.Guardian.CreaturesInTown[GVars.Guardian.Zone_NativeTownId] + 18; Row++)
                 {
                     if (GLists.WPanList[Row].Active)
                     {
