@@ -197,8 +197,8 @@ public partial class PageGuards : Page {
 
         /// <summary>
         /// With Collapse on, each header is shown only if at least one entry in its group is
-        /// Active: Exp covers entries 0 to 3, Gold covers 4 to 7, and creatures cover 8 to the end
-        /// of WQList.
+        /// Active: Exp covers entries 0 to 3, Gold covers 4 to 7, and creatures cover the native
+        /// town's entries from 8.
         /// </summary>
         void HeaderVisibilityCheckQuest()
         {
@@ -216,9 +216,8 @@ public partial class PageGuards : Page {
                     g_Quest_Grid_Gold_00.Visibility = Visibility.Collapsed;
                 // creatures
                 bool AtLeastOne = false;
-                // If WQList holds 8 entries or fewer, this loop never runs and the creature header
-                // is collapsed.
-                for (int i = 8; i < GLists.WQList.Count; i++)
+                // Only the native town's rows; rows past them keep flags from an earlier town.
+                for (int i = 8; i < GVars.Guardian.CreaturesInTown[GVars.Guardian.Zone_NativeTownId] + 8; i++)
                 {
                     if (GLists.WQList[i].Active)
                     {
