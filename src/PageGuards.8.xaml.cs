@@ -1040,6 +1040,7 @@ namespace h3assist
 			// 2 / 2 = 7743.
 			double Ai_Fortress = ( 3535 * ( 1 + GVars.Guardian.Zone_NativeTowns / GVars.Guardian.Zone_TotalTowns ) + 673 * GVars.Guardian.Zone_NativeTowns / 2 );
 			GLists.FullGoodiesList[202].Value = (int)Ai_Fortress;
+			UpdateCommonGoodieValues();
 
 			return;
 		}
