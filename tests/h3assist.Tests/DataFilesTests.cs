@@ -273,6 +273,8 @@ namespace h3assist.Tests
                 {
                     Assert.InRange(Num(Attr(c, "id")), 0, creatures - 1);
                     if (effect.Contains(s)) { Num(Attr(c, "effect")); }
+                    // The GetRanged_ getters return a listed effect as is, as the share of damage lost: no penalty is 0.
+                    if (s.StartsWith("RANGED_")) { Assert.Equal("0", Attr(c, "effect")); }
                     if (s == "HATE") { Assert.InRange(Num(Attr(c, "hates")), 0, creatures - 1); }
                 }
             }
