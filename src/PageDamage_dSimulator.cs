@@ -137,7 +137,7 @@ namespace h3assist
                     }
                     else
                     {
-                        SkillShootPenalty = GetRanged_NoMeleePenalty(RightId);
+                        SkillShootPenalty = GetRanged_NoMeleePenalty(LeftId);
                     }
 
                     // This comes after the side checks on purpose, so ranged retaliation clears
@@ -486,7 +486,8 @@ namespace h3assist
             {
                 // Base damage
                 int StartingCount = GVars.Damage.Left_Count;
-                Damage = CalcSimAttackDamage(RightId, LeftId, 1, false, false, GetLuck(1));
+                // SimRound hands the right stack in first here, so LeftId is already the attacker.
+                Damage = CalcSimAttackDamage(LeftId, RightId, 1, false, false, GetLuck(1));
 
                 // Halves incoming damage on defense
                 if (GVars.Damage.HalfDamage)
