@@ -137,7 +137,7 @@ namespace h3assist
                         // The specialty scales only the level value, before the flags are added.
                         // Level 2, specialty, hero level 10 and flags 1 and 3 set: 0.25 * 1.5 =
                         // 0.375, plus 0.20 gives 0.575.
-                        if (GVars.Damage.Left_ArhSpec) value *= (1 + .05 * GVars.Damage.Left_LevelInput);
+                        if (side == 0 ? GVars.Damage.Left_ArhSpec : GVars.Damage.Right_ArhSpec) value *= (1 + .05 * (side == 0 ? GVars.Damage.Left_LevelInput : GVars.Damage.Right_LevelInput));
                         value += ArchTotalBonus;
                     }
                     Console.WriteLine(value);
