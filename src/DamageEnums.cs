@@ -17,7 +17,8 @@ namespace h3assist
         Armorer = 4
     }
 
-    // Side argument of GetSpellBonus: 2 reads the right hero's school levels.
+    // Side argument of GetSpellBonus: 2 reads the right hero's school levels, 1 the left's; the
+    // simulator subtracts the attacker's side to read the defender's.
     enum H3_SpellTypeLevel
     {
         FixHealth = 2

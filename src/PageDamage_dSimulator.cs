@@ -101,7 +101,7 @@ namespace h3assist
 
                     if (RightShield)
                     {
-                        ShieldSpell = GetSpellBonus((int)H3_SpellTypeLevel.FixHealth, RightId, (int)H3_Abilities.Shield) / 100d; // Shield Spell
+                        ShieldSpell = GetSpellBonus((int)H3_SpellTypeLevel.FixHealth - AttackerSide, RightId, (int)H3_Abilities.Shield) / 100d; // Shield Spell
                     }
                 }
                 else
@@ -116,7 +116,7 @@ namespace h3assist
 
                     if (RightAirShield)
                     {
-                        ShieldSpell = GetSpellBonus((int)H3_SpellTypeLevel.FixHealth, RightId, (int)H3_Abilities.AirShield) / 100d; // AirShield Spell
+                        ShieldSpell = GetSpellBonus((int)H3_SpellTypeLevel.FixHealth - AttackerSide, RightId, (int)H3_Abilities.AirShield) / 100d; // AirShield Spell
                     }
 
                     // No Melee Penalty
@@ -155,7 +155,7 @@ namespace h3assist
 
                 if (RightShield)
                 {
-                    ShieldSpell = GetSpellBonus((int)H3_SpellTypeLevel.FixHealth, RightId, (int)H3_Abilities.Shield) / 100d; // Shield Spell
+                    ShieldSpell = GetSpellBonus((int)H3_SpellTypeLevel.FixHealth - AttackerSide, RightId, (int)H3_Abilities.Shield) / 100d; // Shield Spell
                 }
             }
 
