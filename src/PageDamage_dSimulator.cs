@@ -914,6 +914,9 @@ namespace h3assist
             // This sets up the next battle straight away, so the next call, or an interactive
             // round, starts from fresh stacks.
             PrepareBattle();
+            // PrepareBattle leaves round 1 for a round that does not count up; the next round here
+            // counts up, so it starts from 0 as after PrepareSim.
+            GVars.Damage.RoundCounter = 0;
             GVars.Damage.log_BattleId = GVars.Damage.BattleCounter; // log
         }
 
