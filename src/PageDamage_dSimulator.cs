@@ -545,9 +545,10 @@ namespace h3assist
         {
             GVars.Damage.log_BattleId = GVars.Damage.BattleCounter;
 
-            // Only interactive mode starts a new battle by itself. Modes 1 and 2 always just
-            // advance the round counter, so their callers have to reset it.
-            if (Mode == 0 && GVars.Damage.BattleEnded)
+            // Only an interactive round ends a battle (BattleEnded), so the next interactive round
+            // or SimBattle starts a new one here. Mode 2 always just advances the round counter,
+            // so SimAll has to reset it.
+            if (Mode != 2 && GVars.Damage.BattleEnded)
             {
                 GVars.Damage.BattleEnded = false;
                 PrepareBattle();
