@@ -614,9 +614,6 @@ namespace h3assist
             // Rückschlag für Fernkämpfer handeln
             if (GVars.Damage.Left_IsRanged == false || GVars.Damage.Right_IsRanged == false) { GVars.Damage.Center_RangedRetal = false; dsRangedRetal_Image.Visibility = Visibility.Hidden; }
 
-            // Reset
-            if (GVars.Damage.Left_Blind) { DmResetCenter(); return; }
-
             // The sim hit points are seeded only when both sides are at zero. The seed is the
             // creature's Health parsed from text, times the count from the upper input; for
             // example, Health "10" and count 25 give 250. In every other case Left_Count and
@@ -629,6 +626,9 @@ namespace h3assist
                 GVars.Damage.Left_SimHp = int.Parse(GLists.CrData[LeftSlotToCalc].Health) * GVars.Damage.Left_Count;
                 GVars.Damage.Right_SimHp = int.Parse(GLists.CrData[RightSlotToCalc].Health) * GVars.Damage.Right_Count;
             }
+
+            // Reset. The totals and hit points are still set, as the simulator divides by them.
+            if (GVars.Damage.Left_Blind) { CalcTotalStats(LeftSlotToCalc, RightSlotToCalc); DmResetCenter(); return; }
 
 
             // AI Eval
