@@ -101,7 +101,7 @@ namespace h3assist
 
                     if (RightShield)
                     {
-                        ShieldSpell = GetSpellBonus((int)H3_SpellTypeLevel.FixHealth, RightId, (int)H3_Abilities.Shield) / 100d; // Shield Spell
+                        ShieldSpell = GetSpellBonus((int)H3_SpellTypeLevel.FixHealth - AttackerSide, RightId, (int)H3_Abilities.Shield) / 100d; // Shield Spell
                     }
                 }
                 else
@@ -116,7 +116,7 @@ namespace h3assist
 
                     if (RightAirShield)
                     {
-                        ShieldSpell = GetSpellBonus((int)H3_SpellTypeLevel.FixHealth, RightId, (int)H3_Abilities.AirShield) / 100d; // AirShield Spell
+                        ShieldSpell = GetSpellBonus((int)H3_SpellTypeLevel.FixHealth - AttackerSide, RightId, (int)H3_Abilities.AirShield) / 100d; // AirShield Spell
                     }
 
                     // No Melee Penalty
@@ -137,7 +137,7 @@ namespace h3assist
                     }
                     else
                     {
-                        SkillShootPenalty = GetRanged_NoMeleePenalty(RightId);
+                        SkillShootPenalty = GetRanged_NoMeleePenalty(LeftId);
                     }
 
                     // This comes after the side checks on purpose, so ranged retaliation clears
@@ -155,7 +155,7 @@ namespace h3assist
 
                 if (RightShield)
                 {
-                    ShieldSpell = GetSpellBonus((int)H3_SpellTypeLevel.FixHealth, RightId, (int)H3_Abilities.Shield) / 100d; // Shield Spell
+                    ShieldSpell = GetSpellBonus((int)H3_SpellTypeLevel.FixHealth - AttackerSide, RightId, (int)H3_Abilities.Shield) / 100d; // Shield Spell
                 }
             }
 
@@ -486,7 +486,8 @@ namespace h3assist
             {
                 // Base damage
                 int StartingCount = GVars.Damage.Left_Count;
-                Damage = CalcSimAttackDamage(RightId, LeftId, 1, false, false, GetLuck(1));
+                // SimRound hands the right stack in first here, so LeftId is already the attacker.
+                Damage = CalcSimAttackDamage(LeftId, RightId, 1, false, false, GetLuck(1));
 
                 // Halves incoming damage on defense
                 if (GVars.Damage.HalfDamage)
@@ -544,9 +545,10 @@ namespace h3assist
         {
             GVars.Damage.log_BattleId = GVars.Damage.BattleCounter;
 
-            // Only interactive mode starts a new battle by itself. Modes 1 and 2 always just
-            // advance the round counter, so their callers have to reset it.
-            if (Mode == 0 && GVars.Damage.BattleEnded)
+            // Only an interactive round ends a battle (BattleEnded), so the next interactive round
+            // or SimBattle starts a new one here. Mode 2 always just advances the round counter,
+            // so SimAll has to reset it.
+            if (Mode != 2 && GVars.Damage.BattleEnded)
             {
                 GVars.Damage.BattleEnded = false;
                 PrepareBattle();
@@ -913,6 +915,9 @@ namespace h3assist
             // This sets up the next battle straight away, so the next call, or an interactive
             // round, starts from fresh stacks.
             PrepareBattle();
+            // PrepareBattle leaves round 1 for a round that does not count up; the next round here
+            // counts up, so it starts from 0 as after PrepareSim.
+            GVars.Damage.RoundCounter = 0;
             GVars.Damage.log_BattleId = GVars.Damage.BattleCounter; // log
         }
 
