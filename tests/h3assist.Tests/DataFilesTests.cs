@@ -208,6 +208,9 @@ namespace h3assist.Tests
             // Ids 65 and 66 take the tenth-of-multiplier formula of type 9.
             Assert.Equal("9", Attr(data[65], "type"));
             Assert.Equal("9", Attr(data[66], "type"));
+            // The other type 9 rows take the plain multiplier, so advanced must not exceed expert.
+            Assert.All(data.Where((s, i) => Attr(s, "type") == "9" && i != 65 && i != 66),
+                s => Assert.True(Num(Attr(s.Element("ADVANCED"), "multiplier")) <= Num(Attr(s.Element("EXPERT"), "multiplier"))));
             var profiles = Doc("mprofiles.xml");
             foreach (var school in new[] { "AIR", "EARTH", "FIRE", "WATER" })
             {
