@@ -4,9 +4,11 @@ namespace h3assist {
     public partial class PageCalc1 : Page {
         private void XCalc_results() {
 
-            // int.Parse throws on empty, non-numeric or out-of-range text, and nothing here
-            // catches it.
-            GVars.Calc.xInput = int.Parse(this.xCurrentXp.Text);
+            // Empty, non-numeric or out-of-range text is ignored and the results are left as they are.
+            if (!int.TryParse(this.xCurrentXp.Text, out int parsedXp)) {
+                return;
+            }
+            GVars.Calc.xInput = parsedXp;
             // Clamp to the cap held in xData[22], then move the caret to the end so typing
             // continues after the rewritten text.
             if (GVars.Calc.xInput > GVars.Calc.xData[22]) {

@@ -547,7 +547,7 @@ namespace h3assist
         #region EXP CALCULATOR //DISPLAY EXP NEEDED TO REACH CHOSEN LEVEL
         /// <summary>
         /// Unlike the route handler, this one does not check GVars.HideTriggers, so it always
-        /// stores and recalculates. After an empty box is refilled, the parse below reads that 0.
+        /// stores and recalculates. After an empty box is refilled, XCalc_results parses that 0.
         /// </summary>
         private void Exp_Input_Changed(object sender, RoutedEventArgs e) //Verify valid input, then update the results
         {
@@ -556,7 +556,6 @@ namespace h3assist
                 xCurrentXp.Text = "0";
                 xCurrentXp.SelectAll();
             }
-            GVars.Calc.xInput = int.Parse(xCurrentXp.Text);
             XCalc_results();
         }
         #endregion //EXP CALCULATOR
