@@ -934,8 +934,11 @@ namespace h3assist
             PrepareSim();
             CalcDamage();
 
-            // int.Parse throws FormatException on empty or non-numeric text in these boxes.
-            int totalBattles = int.Parse(dSim_BattleInput.Text);
+            // Empty or non-numeric text in the battle count box ends the run without simulating.
+            // Damage_Input_Changed keeps a whole number in the two stack count boxes.
+            int totalBattles;
+            if (!int.TryParse(dSim_BattleInput.Text, out totalBattles))
+                return;
             int startCountLeft = int.Parse(dsLeft_UpperInput.Text);
             int startCountRight = int.Parse(dsRight_UpperInput.Text);
 
