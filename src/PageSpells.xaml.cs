@@ -945,7 +945,9 @@ namespace h3assist
 
             // Typed values are not clamped here, because the 1 and 999 stops live in the button
             // handlers. A typed 0 is stored as it is.
-            GVars.Magic.SorceryLevel = int.Parse(Input_Spec_Level.Text);
+            int SpecLevel;
+            if (!int.TryParse(Input_Spec_Level.Text, out SpecLevel)) { Input_Spec_Level.Text = GVars.Magic.SorceryLevel.ToString(); return; }
+            GVars.Magic.SorceryLevel = SpecLevel;
 
             SetAllSpells();
         }
@@ -959,7 +961,9 @@ namespace h3assist
             // The grid formulas read spell power back from Input_Sp.Text, so the box content is
             // what drives the values. A typed 0 gives 0 for most types, but type 2 still shows 3
             // because of its lower limit.
-            GVars.Magic.SpellPower = int.Parse(Input_Sp.Text);
+            int SpellPower;
+            if (!int.TryParse(Input_Sp.Text, out SpellPower)) { Input_Sp.Text = GVars.Magic.SpellPower.ToString(); return; }
+            GVars.Magic.SpellPower = SpellPower;
 
             SetAllSpells();
         }
