@@ -165,7 +165,7 @@ namespace h3assist
 				}
 				if (GVars.Damage.Left_OffSpec)
 				{
-					speedModifier = 0.05 * skillModifier * (double) GVars.Damage.Left_LevelInput;
+					speedModifier = 0.05 * skillModifier * GVars.Damage.Left_LevelInput;
 				}
 				#endregion
 				#region 1.3. Hate modifier
@@ -183,7 +183,7 @@ namespace h3assist
 				defenseSkillModifier = GetSkillModifier(4, 0);
 				if (GVars.Damage.Right_ArmSpec)
 				{
-					defenseSpeedModifier = 0.05 * defenseSkillModifier * (double)GVars.Damage.Right_LevelInput;
+					defenseSpeedModifier = 0.05 * defenseSkillModifier * GVars.Damage.Right_LevelInput;
 				}
 				#endregion
 				#region 1.5. fix bow sim
@@ -388,7 +388,7 @@ namespace h3assist
 
 			if (GVars.Damage.Right_OffSpec)
 			{
-				speedModifier = 0.05 * skillModifier * (double)GVars.Damage.Right_LevelInput;
+				speedModifier = 0.05 * skillModifier * GVars.Damage.Right_LevelInput;
 			}
 
 			hateModifier = GetHateModifier(RightId, LeftId);
@@ -417,7 +417,7 @@ namespace h3assist
 
 			if (GVars.Damage.Left_ArmSpec)
 			{
-				defenseSpeedModifier = 0.05 * defenseSkillModifier * (double)GVars.Damage.Left_LevelInput;
+				defenseSpeedModifier = 0.05 * defenseSkillModifier * GVars.Damage.Left_LevelInput;
 			}
 			#endregion
 

@@ -180,7 +180,7 @@ namespace h3assist
                             if (GVars.Damage.LeftLuck < 6)
                             {
                                 GVars.Damage.LeftLuck++;
-                                dSim_LeftLuck_Icon.Source = GLists.LuckIcons[(int)GVars.Damage.LeftLuck];
+                                dSim_LeftLuck_Icon.Source = GLists.LuckIcons[GVars.Damage.LeftLuck];
                                 // The shown value is the level minus 3, with an explicit plus when
                                 // positive: level 5 shows "+2", 3 shows "0" and 1 shows "-2".
                                 if (GVars.Damage.LeftLuck > 3)
@@ -204,7 +204,7 @@ namespace h3assist
                             if (GVars.Damage.LeftMorale < 6)
                             {
                                 GVars.Damage.LeftMorale++;
-                                dSim_LeftMorale_Icon.Source = GLists.MoraleIcons[(int)GVars.Damage.LeftMorale];
+                                dSim_LeftMorale_Icon.Source = GLists.MoraleIcons[GVars.Damage.LeftMorale];
                                 if (GVars.Damage.LeftMorale > 3)
                                 { dSim_LeftMorale_Value.Text = string.Format("+{0}", (GVars.Damage.LeftMorale - 3)); }
                                 else
@@ -223,7 +223,7 @@ namespace h3assist
                             if (GVars.Damage.RightLuck < 6)
                             {
                                 GVars.Damage.RightLuck++;
-                                dSim_RightLuck_Icon.Source = GLists.LuckIcons[(int)GVars.Damage.RightLuck];
+                                dSim_RightLuck_Icon.Source = GLists.LuckIcons[GVars.Damage.RightLuck];
                                 if (GVars.Damage.RightLuck > 3)
                                 { dSim_RightLuck_Value.Text = string.Format("+{0}", (GVars.Damage.RightLuck - 3)); }
                                 else
@@ -242,7 +242,7 @@ namespace h3assist
                             if (GVars.Damage.RightMorale < 6)
                             {
                                 GVars.Damage.RightMorale++;
-                                dSim_RightMorale_Icon.Source = GLists.MoraleIcons[(int)GVars.Damage.RightMorale];
+                                dSim_RightMorale_Icon.Source = GLists.MoraleIcons[GVars.Damage.RightMorale];
                                 if (GVars.Damage.RightMorale > 3)
                                 { dSim_RightMorale_Value.Text = string.Format("+{0}", (GVars.Damage.RightMorale - 3)); }
                                 else
@@ -266,7 +266,7 @@ namespace h3assist
                              if (GVars.Damage.LeftLuck > 0)
                              {
                                  GVars.Damage.LeftLuck--;
-                                 dSim_LeftLuck_Icon.Source = GLists.LuckIcons[(int)GVars.Damage.LeftLuck];
+                                 dSim_LeftLuck_Icon.Source = GLists.LuckIcons[GVars.Damage.LeftLuck];
                                  if (GVars.Damage.LeftLuck > 3)
                                  { dSim_LeftLuck_Value.Text = string.Format("+{0}", (GVars.Damage.LeftLuck - 3)); }
                                  else
@@ -288,7 +288,7 @@ namespace h3assist
                              if (GVars.Damage.LeftMorale > 0)
                              {
                                  GVars.Damage.LeftMorale--;
-                                 dSim_LeftMorale_Icon.Source = GLists.MoraleIcons[(int)GVars.Damage.LeftMorale];
+                                 dSim_LeftMorale_Icon.Source = GLists.MoraleIcons[GVars.Damage.LeftMorale];
                                  if (GVars.Damage.LeftMorale > 3)
                                  { dSim_LeftMorale_Value.Text = string.Format("+{0}", (GVars.Damage.LeftMorale - 3)); }
                                  else
@@ -307,7 +307,7 @@ namespace h3assist
                              if (GVars.Damage.RightLuck > 0)
                              {
                                  GVars.Damage.RightLuck--;
-                                 dSim_RightLuck_Icon.Source = GLists.LuckIcons[(int)GVars.Damage.RightLuck];
+                                 dSim_RightLuck_Icon.Source = GLists.LuckIcons[GVars.Damage.RightLuck];
                                  if (GVars.Damage.RightLuck > 3)
                                  { dSim_RightLuck_Value.Text = string.Format("+{0}", (GVars.Damage.RightLuck - 3)); }
                                  else
@@ -326,7 +326,7 @@ namespace h3assist
                              if (GVars.Damage.RightMorale > 0)
                              {
                                  GVars.Damage.RightMorale--;
-                                 dSim_RightMorale_Icon.Source = GLists.MoraleIcons[(int)GVars.Damage.RightMorale];
+                                 dSim_RightMorale_Icon.Source = GLists.MoraleIcons[GVars.Damage.RightMorale];
                                  if (GVars.Damage.RightMorale > 3)
                                  { dSim_RightMorale_Value.Text = string.Format("+{0}", (GVars.Damage.RightMorale - 3)); }
                                  else

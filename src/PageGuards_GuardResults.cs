@@ -123,7 +123,7 @@ namespace h3assist
             {
                 // The creature id is the town's first id plus the row offset. A start of 14 and
                 // row 3 give id 17.
-                TempInt = GVars.TownStartingId[GVars.Guardian.FilterTown] + (int)Row;
+                TempInt = GVars.TownStartingId[GVars.Guardian.FilterTown] + Row;
                 // The table uses the short name. The solo view uses the full Name.
                 GLists.WGList[Row].Name = Lang.Creature[TempInt].ShortName;
             }
