@@ -71,7 +71,7 @@ namespace h3assist
 						skillModifier = GetSkillModifier(0, 0);
 						if (GVars.Damage.Right_Shield)
 						{
-							spellModifier = GetSpellBonus(2, RightId, 10) / 100.0; // x% reduction
+							spellModifier = GetSpellBonus(2, RightId, (int)H3_Abilities.Shield) / 100.0; // x% reduction
 						}
 
 						dsCenter_ranged_atk.Visibility = Visibility.Hidden;
@@ -89,7 +89,7 @@ namespace h3assist
 						}
 						if(GVars.Damage.Right_AirShield)
 						{
-							spellModifier = GetSpellBonus(2, RightId, 11) / 100.0; // x% reduction
+							spellModifier = GetSpellBonus(2, RightId, (int)H3_Abilities.AirShield) / 100.0; // x% reduction
 						}
 					}
 
@@ -157,7 +157,7 @@ namespace h3assist
 					skillModifier = GetSkillModifier(0, 0);
 					if (GVars.Damage.Right_Shield)
 					{
-						spellModifier = GetSpellBonus(2, RightId, 10) / 100.0; // x% reduction
+						spellModifier = GetSpellBonus(2, RightId, (int)H3_Abilities.Shield) / 100.0; // x% reduction
 					}
 
 					dsCenter_ranged_atk.Visibility = Visibility.Hidden;
@@ -170,11 +170,11 @@ namespace h3assist
 				#endregion
 				#region 1.3. Hate modifier
 				hateModifier = GetHateModifier(LeftId, RightId);
-				if (LeftId == 122) // grom+r3 mindless
+				if (LeftId == (int)H3_sims_Creatures.Sprite) // grom+r3 mindless
 				{
 					mindImmune = Get_MindImmune(RightId);
 				}
-				if (LeftId == 123) // grom+r3 magicless
+				if (LeftId == (int)H3_sims_Creatures.FairyDragon) // grom+r3 magicless
 				{
 					magicImmune = Get_MagicImmune(RightId);
 				}
@@ -400,11 +400,11 @@ namespace h3assist
 				hateModifier = Math.Sqrt(fMax / fTemp - 1);
 			}
 
-			if (RightId == 122) // grom
+			if (RightId == (int)H3_sims_Creatures.Sprite) // grom
 			{
 				mindImmune = Get_MindImmune(LeftId);
 			}
-			if (RightId == 123) // grom
+			if (RightId == (int)H3_sims_Creatures.FairyDragon) // grom
 			{
 				magicImmune = Get_MagicImmune(LeftId);
 			}
@@ -412,7 +412,7 @@ namespace h3assist
 			defenseSkillModifier = GetSkillModifier(1, 0);
 			if (GVars.Damage.Left_Shield)
 			{
-				spellModifier = GetSpellBonus(1, LeftId, 10) / 100.0; // x% reduction
+				spellModifier = GetSpellBonus(1, LeftId, (int)H3_Abilities.Shield) / 100.0; // x% reduction
 			}
 
 			if (GVars.Damage.Left_ArmSpec)
