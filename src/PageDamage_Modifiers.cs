@@ -1,6 +1,6 @@
 /*******************************************************************************
 *                                                                              *
-*   PageDamage.xaml.cs -                                                       *
+*   PageDamage_Modifiers.cs -                                                  *
 *                                                                              *
 *   Desc: Source code for the 'PageDamage' class. This page handles all of the *
 *   damage calculation for both sides of the field in the damage section of    *
