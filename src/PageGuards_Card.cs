@@ -8,7 +8,7 @@ namespace h3assist {
     /// </summary>
     public partial class PageGuards : Page {
         private void CalcGuard() {
-            int Index, i, VarWith, VarHeight, VarRange_LowerPoint, VarStartingGuarderPoint, VarStartingGuarderPointMIN, VarStartingGuarderPointMAX, VarForLower, VarForUpper, VarQuantityBell, VarQuantityBellLower, VarQuantityBellUpper;
+            int Index, i, VarLowerRangeValue, VarUpperRangeValue, VarRange_LowerPoint, VarStartingGuarderPoint, VarStartingGuarderPointMIN, VarStartingGuarderPointMAX, VarForLower, VarForUpper, VarQuantityBell, VarQuantityBellLower, VarQuantityBellUpper;
             string VarHelpString;
             int CreatureRangeMin = GVars.Guardian.Creature_RangeMin;
             int CreatureRangeMax = GVars.Guardian.Creature_RangeMax;
@@ -32,8 +32,8 @@ namespace h3assist {
                     // Both thresholds use the value truncated to an int, while the centre point
                     // divides by the full double. Example: a value of 500 and an average quantity
                     // of 10 give a lower threshold of 5000 and an upper one of 50000.
-                    VarWith = Starting_Quantity * (int)Weekly_Value;
-                    VarHeight = (int)Weekly_Value * 100;
+                    VarLowerRangeValue = Starting_Quantity * (int)Weekly_Value;
+                    VarUpperRangeValue = (int)Weekly_Value * 100;
 
                     // The centre guard count is the treasure value divided by the creature's
                     // value, rounded to the nearest whole number (Math.Round's default sends .5 to
@@ -46,7 +46,7 @@ namespace h3assist {
                     VarRange_LowerPoint = VarStartingGuarderPoint - VarQuantityBell;
                     VarStartingGuarderPointMAX = VarStartingGuarderPoint + VarQuantityBell;
                     // From here Weekly_Value holds the adjusted count for the centre point, not
-                    // the creature's value. VarWith, VarHeight and VarStartingGuarderPoint were
+                    // the creature's value. VarLowerRangeValue, VarUpperRangeValue and VarStartingGuarderPoint were
                     // taken from the value before this overwrite, and the later displays show the
                     // count.
                     Weekly_Value = GetWeekIncrease(VarStartingGuarderPoint);
@@ -108,10 +108,10 @@ namespace h3assist {
                     }
                     // A total below the creature's value times its average quantity also counts as
                     // too small; with 500 and 10, that is anything under 5000.
-                    if (GVars.Guardian.TotalTreasureValue < VarWith) {
+                    if (GVars.Guardian.TotalTreasureValue < VarLowerRangeValue) {
                         i = 1;// the minimum size the creatures will need to appear.
                     }
-                    if (GVars.Guardian.TotalTreasureValue > VarHeight) {
+                    if (GVars.Guardian.TotalTreasureValue > VarUpperRangeValue) {
                         i = 2;// too big to have guard
                     }
 
