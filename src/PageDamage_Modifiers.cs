@@ -246,7 +246,7 @@ namespace h3assist
 
                         // Unlike case 2, the specialty applies only while Center_RangedRetal is
                         // set.
-                        if (GVars.Damage.Right_ArhSpec && GVars.Damage.Center_RangedRetal) value *= (1 + .05 * GVars.Damage.Right_LevelInput);
+                        if ((side == 0 ? GVars.Damage.Right_ArhSpec : GVars.Damage.Left_ArhSpec) && GVars.Damage.Center_RangedRetal) value *= (1 + .05 * (side == 0 ? GVars.Damage.Right_LevelInput : GVars.Damage.Left_LevelInput));
                         value += ArchTotal;
                     }
                     break;
